@@ -32,7 +32,7 @@ namespace ORCode
             // controls directly; with this check on, those calls can throw
             // InvalidOperationException.
             Control.CheckForIllegalCrossThreadCalls = false;
-            string fbcpath = Application.StartupPath + ".\\Config.ini";
+            string fbcpath = Path.Combine(Application.StartupPath, "Config.ini");
             StringBuilder sb = new StringBuilder(256);
             CommonClass.GetPrivateProfileString("Settings", "Length", "", sb, 256, fbcpath);
             tb_length.Text = sb.ToString();
@@ -66,7 +66,7 @@ namespace ORCode
 
         private void btn_set_Click(object sender, EventArgs e)
         {
-            string fbcpath = Application.StartupPath + ".\\Config.ini";
+            string fbcpath = Path.Combine(Application.StartupPath, "Config.ini");
             StringBuilder sb = new StringBuilder(256);
             CommonClass.WritePrivateProfileString("Settings", "Length", tb_length.Text, fbcpath);
             CommonClass.WritePrivateProfileString("Settings", "Path", tb_path.Text, fbcpath);
@@ -109,7 +109,7 @@ namespace ORCode
         //生成二维码
         private Boolean MakeOrCode(int size, int index, string strInfo, string beginNum, string strpath)
         {
-            string fbcpath = Application.StartupPath + ".\\Config.ini"; 
+            string fbcpath = Path.Combine(Application.StartupPath, "Config.ini"); 
             StringBuilder sb = new StringBuilder(256);
             // The current inputs are written back for every image, so the constructor loads them
             // on the next start.
@@ -220,7 +220,7 @@ namespace ORCode
                 // The folder is named after the first and last trace numbers it holds, built the
                 // same way as in MakeOrCode. A start of "123456789010005" and 3 codes give
                 // "123456789015-123456789017".
-                string m_strPathTmp = tb_path.Text + "\\" + tb_num.Text.Substring(0, 11) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11)) + "-" + tb_num.Text.Substring(0, 11) + ((counts - 1) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11)));
+                string m_strPathTmp = Path.Combine(tb_path.Text, tb_num.Text.Substring(0, 11) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11)) + "-" + tb_num.Text.Substring(0, 11) + ((counts - 1) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))));
                 for (int i = 0; i < counts; i++)
                 {
                     Boolean flag = this.MakeOrCode(int.Parse(tb_length.Text), i, tb_info.Text, tb_num.Text, m_strPathTmp);
@@ -242,7 +242,7 @@ namespace ORCode
                     {
                         // The last folder runs from index (pages-1)*filesize to counts-1, so it
                         // may hold fewer than filesize images.
-                        strPathTmp = tb_path.Text + "\\" + tb_num.Text.Substring(0, 11) + ((i - 1) * filesize + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))) + "-" + tb_num.Text.Substring(0, 11) + ((counts - 1) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11)));
+                        strPathTmp = Path.Combine(tb_path.Text, tb_num.Text.Substring(0, 11) + ((i - 1) * filesize + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))) + "-" + tb_num.Text.Substring(0, 11) + ((counts - 1) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))));
                         for (int j =(i-1) * filesize; j < counts; j++)
                         {
                             Boolean flag = MakeOrCode(int.Parse(tb_length.Text), j, tb_info.Text, tb_num.Text, strPathTmp);
@@ -259,7 +259,7 @@ namespace ORCode
 
                         // Every folder except the last holds exactly filesize images, for indexes
                         // (i-1)*filesize to i*filesize-1.
-                        strPathTmp = tb_path.Text + "\\" + tb_num.Text.Substring(0, 11) + ((i - 1) * filesize + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))) + "-" + tb_num.Text.Substring(0, 11) + ((i*filesize - 1) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11)));
+                        strPathTmp = Path.Combine(tb_path.Text, tb_num.Text.Substring(0, 11) + ((i - 1) * filesize + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))) + "-" + tb_num.Text.Substring(0, 11) + ((i*filesize - 1) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))));
                         for (int j = (i - 1) * filesize; j < i * filesize; j++)
                         {
                             Boolean flag = MakeOrCode(int.Parse(tb_length.Text), j, tb_info.Text, tb_num.Text, strPathTmp);
@@ -354,7 +354,7 @@ namespace ORCode
                         // Setting y to img.Height puts the text at the top of the added strip.
                         g.DrawString(tt, font, brush, (img.Width-(sz.Width + 10)) / 2, img.Height);
                     }
-                    bitmap.Save(strPath + "\\" + strFileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    bitmap.Save(Path.Combine(strPath, strFileName), System.Drawing.Imaging.ImageFormat.Jpeg);
                     
                     return true;
                 }
@@ -375,7 +375,7 @@ namespace ORCode
 
             if (fbd.ShowDialog() == DialogResult.OK)
             {
-                string fbcpath = Application.StartupPath + ".\\Config.ini";
+                string fbcpath = Path.Combine(Application.StartupPath, "Config.ini");
                 StringBuilder sb = new StringBuilder(256);
                 tb_path.Text = fbd.SelectedPath;
                 CommonClass.WritePrivateProfileString("Settings", "Path", fbd.SelectedPath, fbcpath);
