@@ -133,15 +133,14 @@ namespace ORCode
             Image image;
            
                 // The first 11 characters of beginNum are a fixed prefix, and the rest is parsed
-                // as an int with index added to it. With beginNum "123456789010005" and index 3
-                // this gives "12345678901" + 8, which is "123456789018", so leading zeros in the
-                // suffix are not kept.
-                String data = strInfo + "/" + beginNum.Substring(0, 11) + (index + int.Parse(beginNum.Substring(11, beginNum.Length - 11))).ToString();
+                // as an int with index added to it, padded with zeros to its width in beginNum.
+                // With beginNum "123456789010005" and index 3 this gives "123456789010008".
+                String data = strInfo + "/" + beginNum.Substring(0, 11) + (index + int.Parse(beginNum.Substring(11, beginNum.Length - 11))).ToString().PadLeft(beginNum.Length - 11, '0');
                 try
                 {
                     image = qrcodeEncoder.Encode(data);
                     // The file name is the same trace number as the encoded data, plus ".jpg".
-                    if (saveAsImg(strpath, beginNum.Substring(0,11) + (index + int.Parse(beginNum.Substring(11, beginNum.Length - 11))).ToString()+ ".jpg", image))
+                    if (saveAsImg(strpath, beginNum.Substring(0,11) + (index + int.Parse(beginNum.Substring(11, beginNum.Length - 11))).ToString().PadLeft(beginNum.Length - 11, '0')+ ".jpg", image))
                     {
                         return true;
                     }
@@ -219,8 +218,8 @@ namespace ORCode
             {
                 // The folder is named after the first and last trace numbers it holds, built the
                 // same way as in MakeOrCode. A start of "123456789010005" and 3 codes give
-                // "123456789015-123456789017".
-                string m_strPathTmp = Path.Combine(tb_path.Text, tb_num.Text.Substring(0, 11) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11)) + "-" + tb_num.Text.Substring(0, 11) + ((counts - 1) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))));
+                // "123456789010005-123456789010007".
+                string m_strPathTmp = Path.Combine(tb_path.Text, tb_num.Text.Substring(0, 11) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11)).ToString().PadLeft(tb_num.Text.Length - 11, '0') + "-" + tb_num.Text.Substring(0, 11) + ((counts - 1) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))).ToString().PadLeft(tb_num.Text.Length - 11, '0'));
                 for (int i = 0; i < counts; i++)
                 {
                     Boolean flag = this.MakeOrCode(int.Parse(tb_length.Text), i, tb_info.Text, tb_num.Text, m_strPathTmp);
@@ -242,7 +241,7 @@ namespace ORCode
                     {
                         // The last folder runs from index (pages-1)*filesize to counts-1, so it
                         // may hold fewer than filesize images.
-                        strPathTmp = Path.Combine(tb_path.Text, tb_num.Text.Substring(0, 11) + ((i - 1) * filesize + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))) + "-" + tb_num.Text.Substring(0, 11) + ((counts - 1) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))));
+                        strPathTmp = Path.Combine(tb_path.Text, tb_num.Text.Substring(0, 11) + ((i - 1) * filesize + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))).ToString().PadLeft(tb_num.Text.Length - 11, '0') + "-" + tb_num.Text.Substring(0, 11) + ((counts - 1) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))).ToString().PadLeft(tb_num.Text.Length - 11, '0'));
                         for (int j =(i-1) * filesize; j < counts; j++)
                         {
                             Boolean flag = MakeOrCode(int.Parse(tb_length.Text), j, tb_info.Text, tb_num.Text, strPathTmp);
@@ -259,7 +258,7 @@ namespace ORCode
 
                         // Every folder except the last holds exactly filesize images, for indexes
                         // (i-1)*filesize to i*filesize-1.
-                        strPathTmp = Path.Combine(tb_path.Text, tb_num.Text.Substring(0, 11) + ((i - 1) * filesize + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))) + "-" + tb_num.Text.Substring(0, 11) + ((i*filesize - 1) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))));
+                        strPathTmp = Path.Combine(tb_path.Text, tb_num.Text.Substring(0, 11) + ((i - 1) * filesize + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))).ToString().PadLeft(tb_num.Text.Length - 11, '0') + "-" + tb_num.Text.Substring(0, 11) + ((i*filesize - 1) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))).ToString().PadLeft(tb_num.Text.Length - 11, '0'));
                         for (int j = (i - 1) * filesize; j < i * filesize; j++)
                         {
                             Boolean flag = MakeOrCode(int.Parse(tb_length.Text), j, tb_info.Text, tb_num.Text, strPathTmp);

@@ -51,8 +51,8 @@ namespace ORCode.Tests
         public void MakeOrCodeSavesTheLabelledCodeNamedAfterItsTraceNumber()
         {
             string output = Path.Combine(Path.GetTempPath(), "orcode-out-" + Guid.NewGuid().ToString("N"));
-            Assert.Contains("种子追溯二维码生成工具V9", RunForm(output, "123456789012345", 0));
-            using (Bitmap image = new Bitmap(Path.Combine(output, "123456789012345.jpg")))
+            Assert.Contains("种子追溯二维码生成工具V9", RunForm(output, "123456789010005", 0, 3));
+            using (Bitmap image = new Bitmap(Path.Combine(output, "123456789010005.jpg")))
             {
                 // Version 7 has 45 modules, plus a quiet zone of 4 on each side, 5 pixels each; the label
                 // strip beneath is 50 pixels high and holds dark text.
@@ -64,6 +64,8 @@ namespace ORCode.Tests
                         dark |= image.GetPixel(x, y).GetBrightness() < 0.5f;
                 Assert.True(dark);
             }
+            // The counter after the first 11 characters keeps its width, zeros in front.
+            Assert.True(File.Exists(Path.Combine(output, "123456789010008.jpg")));
             Directory.Delete(output, true);
         }
 
