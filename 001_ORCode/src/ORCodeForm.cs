@@ -138,16 +138,16 @@ namespace ORCode
                 String data = strInfo + "/" + beginNum.Substring(0, 11) + (index + int.Parse(beginNum.Substring(11, beginNum.Length - 11))).ToString().PadLeft(beginNum.Length - 11, '0');
                 try
                 {
-                    image = qrcodeEncoder.Encode(data);
                     // The file name is the same trace number as the encoded data, plus ".jpg".
-                    if (saveAsImg(strpath, beginNum.Substring(0,11) + (index + int.Parse(beginNum.Substring(11, beginNum.Length - 11))).ToString().PadLeft(beginNum.Length - 11, '0')+ ".jpg", image))
-                    {
-                        return true;
-                    }
-                    else
-                    {
-                        return false;
-                    }
+                    using (image = qrcodeEncoder.Encode(data))
+                        if (saveAsImg(strpath, beginNum.Substring(0,11) + (index + int.Parse(beginNum.Substring(11, beginNum.Length - 11))).ToString().PadLeft(beginNum.Length - 11, '0')+ ".jpg", image))
+                        {
+                            return true;
+                        }
+                        else
+                        {
+                            return false;
+                        }
                 }
                 catch (Exception e)
                 {
@@ -224,7 +224,7 @@ namespace ORCode
                 {
                     Boolean flag = this.MakeOrCode(int.Parse(tb_length.Text), i, tb_info.Text, tb_num.Text, m_strPathTmp);
                     if (flag == false)
-                        break;
+                        return;
                     progressBar.Value = i + 1;
                     lb_progress.Text = (i + 1).ToString() + "/" + counts.ToString();
                     lb_progress.Refresh();
@@ -246,7 +246,7 @@ namespace ORCode
                         {
                             Boolean flag = MakeOrCode(int.Parse(tb_length.Text), j, tb_info.Text, tb_num.Text, strPathTmp);
                             if (flag == false)
-                                break;
+                                return;
                             progressBar.Value = j + 1;
                             lb_progress.Text = (j + 1).ToString() + "/" + counts.ToString();
                             lb_progress.Refresh();
@@ -262,10 +262,10 @@ namespace ORCode
                         for (int j = (i - 1) * filesize; j < i * filesize; j++)
                         {
                             Boolean flag = MakeOrCode(int.Parse(tb_length.Text), j, tb_info.Text, tb_num.Text, strPathTmp);
-                            // break leaves only this folder's loop; the outer loop still goes on
-                            // to the next folder.
+                            // A failed image has shown its message and ends the whole batch, with no
+                            // completion message.
                             if (flag == false)
-                                break;
+                                return;
                             progressBar.Value = j + 1;
                             lb_progress.Text = (j + 1).ToString() + "/" + counts.ToString();
                             lb_progress.Refresh();
@@ -287,6 +287,10 @@ namespace ORCode
         }
         private void btn_MakeOrCode_Click(object sender, EventArgs e)
         {
+            // A click while a batch is still running starts nothing: a second thread would race
+            // the first on the controls, the images and Config.ini.
+            if (th != null && th.IsAlive)
+                return;
             if (checknull() == false)
             {
                 return;
@@ -340,7 +344,8 @@ namespace ORCode
                     // The label font grows with the module scale: a scale of 5 gives a 15-point
                     // font.
                     int fontsize = int.Parse(tb_length.Text) * 3;
-                    SizeF sz = g.MeasureString(tt, new Font("宋体", fontsize));
+                    Font measureFont = new Font("宋体", fontsize);
+                    SizeF sz = g.MeasureString(tt, measureFont);
                     
                     g.Clear(Color.White);
                     g.DrawImage(img, 0, 0);
@@ -354,7 +359,11 @@ namespace ORCode
                         g.DrawString(tt, font, brush, (img.Width-(sz.Width + 10)) / 2, img.Height);
                     }
                     bitmap.Save(Path.Combine(strPath, strFileName), System.Drawing.Imaging.ImageFormat.Jpeg);
-                    
+                    measureFont.Dispose();
+                    font.Dispose();
+                    brush.Dispose();
+                    g.Dispose();
+                    bitmap.Dispose();
                     return true;
                 }
                 catch (Exception e)
@@ -413,6 +422,7 @@ namespace ORCode
                     { 
                       count++;
                     }
+                    sr.Close();
                     // A first line without '/' gives -1 here, and Substring(0, -1) throws; an
                     // empty file leaves line null. Both cases end in the catch below.
                     int position = line.LastIndexOf('/');

@@ -47,6 +47,12 @@ namespace Top.Common.Tests
             ResFrameEntity<string> result = JsonConvert.DeserializeObject<ResFrameEntity<string>>(client.FrameJsonStr);
             Assert.Equal(3, result.Result);
             Assert.Equal("OK", result.ResultData);
+
+            // DES3 and AES are not implemented: a frame that names them is neither made nor read as Base64.
+            server.SecurityMethod = enumSecurityMethod.AES;
+            Assert.False(server.GenEncStr());
+            client.EncStr = "30" + server.EncStr.Substring(2);
+            Assert.False(client.GenJsonStr());
         }
 
         [Fact]

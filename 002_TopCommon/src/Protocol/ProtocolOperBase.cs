@@ -153,9 +153,10 @@ namespace Top.Common.Protocol
                     this.FrameJsonStr = DESHelper.DESDeCode(this.EncJsonStr, this.SecurityKey);
                     break;
                 case enumSecurityMethod.NoneSecurity:
-                default:
                     this.FrameJsonStr = DESHelper.FromBase64Str(this.EncJsonStr);
                     break;
+                default:
+                    return false;
             }
 
             return true;
@@ -173,9 +174,10 @@ namespace Top.Common.Protocol
                     this.EncJsonStr = DESHelper.DESEnCode(this.FrameJsonStr, this.SecurityKey);
                     break;
                 case enumSecurityMethod.NoneSecurity:
-                default:
                     this.EncJsonStr = DESHelper.ToBase64Str(this.FrameJsonStr);
                     break;
+                default:
+                    return false;
             }
             
             this.EncJsonStrLen = EncJsonStr.Length;
