@@ -15,7 +15,7 @@ namespace ORCode
         public static string m_appKey = ReadOpenApi("AppKey");
         public static string m_appSecret = ReadOpenApi("AppSecret");
         public static string m_userName = ReadOpenApi("UserName");
-        public static string m_userTooken = ReadOpenApi("UserToken");
+        public static string m_userToken = ReadOpenApi("UserToken");
 
         private static string ReadOpenApi(string key)
         {

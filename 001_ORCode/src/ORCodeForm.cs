@@ -50,8 +50,7 @@ namespace ORCode
             // FileSize sets how many images go in each folder. It must be present and an integer,
             // or int.Parse throws and the form is not created.
             filesize = int.Parse(sb.ToString());
-            CompanyResult result = new CompanyResult();
-            result = RequestEntity.GetCompanyInfo(CommonClass.m_ApiUrl, CommonClass.m_appKey, CommonClass.m_appSecret, CommonClass.m_userTooken);
+            CompanyResult result = RequestEntity.GetCompanyInfo(CommonClass.m_ApiUrl, CommonClass.m_appKey, CommonClass.m_appSecret, CommonClass.m_userToken);
             // If no company info comes back, lb_user and lb_tip keep their designer text "----".
             if (result != null)
             {
@@ -67,7 +66,6 @@ namespace ORCode
         private void btn_set_Click(object sender, EventArgs e)
         {
             string fbcpath = Path.Combine(Application.StartupPath, "Config.ini");
-            StringBuilder sb = new StringBuilder(256);
             CommonClass.WritePrivateProfileString("Settings", "Length", tb_length.Text, fbcpath);
             CommonClass.WritePrivateProfileString("Settings", "Path", tb_path.Text, fbcpath);
             CommonClass.WritePrivateProfileString("Settings", "Url", tb_info.Text, fbcpath);
@@ -110,7 +108,6 @@ namespace ORCode
         private Boolean MakeOrCode(int size, int index, string strInfo, string beginNum, string strpath)
         {
             string fbcpath = Path.Combine(Application.StartupPath, "Config.ini"); 
-            StringBuilder sb = new StringBuilder(256);
             // The current inputs are written back for every image, so the constructor loads them
             // on the next start.
             CommonClass.WritePrivateProfileString("Settings", "Length", tb_length.Text, fbcpath);
@@ -123,12 +120,10 @@ namespace ORCode
             }
             QRCodeEncoder qrcodeEncoder = new QRCodeEncoder(); //定义二维码编码对象
             qrcodeEncoder.QRCodeEncodeMode = QRCodeEncoder.ENCODE_MODE.BYTE;//定义编码模式常规方式
-            int qrcodeScale = size;  //定义二维码模块宽度
-            qrcodeEncoder.QRCodeScale = qrcodeScale;
+            qrcodeEncoder.QRCodeScale = size;  //定义二维码模块宽度
             // The version is fixed at 7. Data that does not fit makes Encode throw, and the catch
             // below reports it as input that is too long.
-            int qrcodeVersion = Convert.ToInt16("7");  //定义版本
-            qrcodeEncoder.QRCodeVersion = qrcodeVersion;
+            qrcodeEncoder.QRCodeVersion = 7;  //定义版本
             qrcodeEncoder.QRCodeErrorCorrect = QRCodeEncoder.ERROR_CORRECTION.M;
             Image image;
            
@@ -219,10 +214,10 @@ namespace ORCode
                 // The folder is named after the first and last trace numbers it holds, built the
                 // same way as in MakeOrCode. A start of "123456789010005" and 3 codes give
                 // "123456789010005-123456789010007".
-                string m_strPathTmp = Path.Combine(tb_path.Text, tb_num.Text.Substring(0, 11) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11)).ToString().PadLeft(tb_num.Text.Length - 11, '0') + "-" + tb_num.Text.Substring(0, 11) + ((counts - 1) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))).ToString().PadLeft(tb_num.Text.Length - 11, '0'));
+                string strPathTmp = Path.Combine(tb_path.Text, tb_num.Text.Substring(0, 11) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11)).ToString().PadLeft(tb_num.Text.Length - 11, '0') + "-" + tb_num.Text.Substring(0, 11) + ((counts - 1) + int.Parse(tb_num.Text.Substring(11, tb_num.Text.Length - 11))).ToString().PadLeft(tb_num.Text.Length - 11, '0'));
                 for (int i = 0; i < counts; i++)
                 {
-                    Boolean flag = this.MakeOrCode(int.Parse(tb_length.Text), i, tb_info.Text, tb_num.Text, m_strPathTmp);
+                    Boolean flag = this.MakeOrCode(int.Parse(tb_length.Text), i, tb_info.Text, tb_num.Text, strPathTmp);
                     if (flag == false)
                         return;
                     progressBar.Value = i + 1;
@@ -384,7 +379,6 @@ namespace ORCode
             if (fbd.ShowDialog() == DialogResult.OK)
             {
                 string fbcpath = Path.Combine(Application.StartupPath, "Config.ini");
-                StringBuilder sb = new StringBuilder(256);
                 tb_path.Text = fbd.SelectedPath;
                 CommonClass.WritePrivateProfileString("Settings", "Path", fbd.SelectedPath, fbcpath);
             }
@@ -404,8 +398,6 @@ namespace ORCode
                 //对话框
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    string m_File = dialog.FileName;
-
                     //path为要读取的txt文件路径   
                     StreamReader sr = new StreamReader(dialog.FileName, Encoding.Default);
                     int count = 0;
