@@ -116,7 +116,7 @@ namespace Top.Common.Helper
             {
                 serializer = SerializationHelper.GetSerializer(type);
 
-                return (object)serializer.Deserialize(ms);
+                return serializer.Deserialize(ms);
             }
             catch (Exception ex)
             {

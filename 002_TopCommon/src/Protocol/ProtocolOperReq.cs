@@ -19,16 +19,16 @@ namespace Top.Common.Protocol
         public override bool SplitEncStr()
         {
             //不足长度，返回错误            
-            if (EncStr.Length <= 32)
+            if (EncStr.Length <= PubConst.Pub_ReqHeadLen)
                 return false;
 
-            string protocol = EncStr.Substring(0, 2); ;
+            string protocol = EncStr.Substring(0, PubConst.Pub_SecurityMethodLen);
             MethodSplit(protocol);
 
-            this.EncJsonStrLen = Convert.ToInt32(EncStr.Substring(2, 8));
-            this.KeyToken = EncStr.Substring(10, 16);
-            this.Remark = EncStr.Substring(26, 6);
-            this.EncJsonStr = EncStr.Substring(32);
+            this.EncJsonStrLen = Convert.ToInt32(EncStr.Substring(PubConst.Pub_SecurityMethodLen, PubConst.Pub_LenStrLen));
+            this.KeyToken = EncStr.Substring(10, PubConst.Pub_KeyTokenLen);
+            this.Remark = EncStr.Substring(26, PubConst.Pub_RemarkLen);
+            this.EncJsonStr = EncStr.Substring(PubConst.Pub_ReqHeadLen);
 
             if (EncJsonStr.Length != EncJsonStrLen)
                 return false;
@@ -45,7 +45,7 @@ namespace Top.Common.Protocol
             if (!ProtocolEnc())
                 return false;
 
-            string keyTokenStr = new string('#',16);
+            string keyTokenStr = new string('#', PubConst.Pub_KeyTokenLen);
 
             if (this.KeyMethod == enumKeyMethod.Pri)
             {
@@ -53,7 +53,7 @@ namespace Top.Common.Protocol
             }
 
 
-            EncStr = MethodDispose() + this.EncJsonStrLen.ToString().PadLeft(8, '0') + keyTokenStr.PadLeft(16, '#') + this.Remark.PadLeft(6, '#') + this.EncJsonStr;
+            EncStr = MethodDispose() + this.EncJsonStrLen.ToString().PadLeft(PubConst.Pub_LenStrLen, '0') + keyTokenStr.PadLeft(PubConst.Pub_KeyTokenLen, '#') + this.Remark.PadLeft(PubConst.Pub_RemarkLen, '#') + this.EncJsonStr;
 
             return true;
         }

@@ -19,15 +19,15 @@ namespace Top.Common.Protocol
         public override bool SplitEncStr()
         {
             //不足长度，返回错误            
-            if (EncStr.Length <= 16)
+            if (EncStr.Length <= PubConst.Pub_ResHeadLen)
                 return false;
 
-            string protocol = EncStr.Substring(0, 2); ;
+            string protocol = EncStr.Substring(0, PubConst.Pub_SecurityMethodLen);
             MethodSplit(protocol);
 
-            this.EncJsonStrLen = Convert.ToInt32(EncStr.Substring(2, 8));
-            this.Remark = EncStr.Substring(10, 6);
-            this.EncJsonStr = EncStr.Substring(16);
+            this.EncJsonStrLen = Convert.ToInt32(EncStr.Substring(PubConst.Pub_SecurityMethodLen, PubConst.Pub_LenStrLen));
+            this.Remark = EncStr.Substring(10, PubConst.Pub_RemarkLen);
+            this.EncJsonStr = EncStr.Substring(PubConst.Pub_ResHeadLen);
 
             if(EncJsonStr.Length != EncJsonStrLen)
                 return false;
@@ -44,7 +44,7 @@ namespace Top.Common.Protocol
             if (!ProtocolEnc())
                 return false;
 
-            EncStr = MethodDispose() + this.EncJsonStrLen.ToString().PadLeft(8, '0') + this.Remark.PadLeft(6, '#') + this.EncJsonStr;
+            EncStr = MethodDispose() + this.EncJsonStrLen.ToString().PadLeft(PubConst.Pub_LenStrLen, '0') + this.Remark.PadLeft(PubConst.Pub_RemarkLen, '#') + this.EncJsonStr;
 
             return true;
         }
