@@ -16,6 +16,7 @@ namespace ORCode.Tests
             CommonClass.WritePrivateProfileString("settings", "NUM", "1", ini);
             CommonClass.WritePrivateProfileString("Settings", "path", "/b", ini);
             Assert.Equal(new[] { "[Settings]", "path=/b", "NUM=1", "[Upgrade]", "Versionname=V1" }, File.ReadAllLines(ini));
+            File.Delete(ini);
         }
 
         [Fact]
@@ -28,6 +29,7 @@ namespace ORCode.Tests
             Assert.Equal("2", sb.ToString());
             CommonClass.GetPrivateProfileString("Settings", "Url", "none", sb, 256, ini);
             Assert.Equal("none", sb.ToString());
+            File.Delete(ini);
         }
     }
 }
